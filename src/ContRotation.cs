@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ContRotation : MonoBehaviour {
+
+	public float rotationsPerMinute = 10.0f;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.Rotate(0, 6 * rotationsPerMinute * Time.deltaTime, 0);
+	}
+}
