@@ -71,6 +71,7 @@ public class ChartboostCustomManager : CustomUnitySingletonPersistent<Chartboost
 		onFinishedLocal = delegate(CBLocation location, int reward) {
 			Debug.Log("Chartboost Custom: didCompleteRewardedVideo " + location);
 			Chartboost.didCompleteRewardedVideo -= onFinishedLocal;
+			onSkipped = onFailed = null;
 			
 			if(onFinished != null)
 				onFinished();
@@ -85,6 +86,7 @@ public class ChartboostCustomManager : CustomUnitySingletonPersistent<Chartboost
 		onSkippedLocal = delegate(CBLocation location)
 		{	
 			Chartboost.didCloseRewardedVideo -= onSkippedLocal;
+			onFinished = onFailed = null;
 			if(onSkipped != null)
 				onSkipped();
 
@@ -98,6 +100,7 @@ public class ChartboostCustomManager : CustomUnitySingletonPersistent<Chartboost
 		onFailedLocal = delegate(CBLocation location, CBImpressionError error) {
 
 			Chartboost.didFailToLoadRewardedVideo -= onFailedLocal;
+			onFinished = onSkipped = null;
 			if(onFailed != null)
 				onFailed();
 		};

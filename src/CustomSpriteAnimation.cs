@@ -98,7 +98,7 @@ public class CustomSpriteAnimation : MonoBehaviour
 				
 				mIndex += direction;
 
-				if (mIndex >= mSpriteNames.Count || mIndex <= 0)
+				if (mIndex >= mSpriteNames.Count || mIndex < 0)
 				{
 					if (loop)
 					{
