@@ -124,10 +124,12 @@ public class ChartboostCustomManager : CustomUnitySingletonPersistent<Chartboost
 	public void showInterstitial(Action onFinished)
 	{
 		Action<CBLocation> onFinishedLocal = null;
+		Action<CBLocation, CBImpressionError> onFailedLocal = null;
 		
 		onFinishedLocal = delegate(CBLocation location) {
 			Debug.Log("Chartboost Custom: didCloseInterstitial " + location);
 			Chartboost.didCloseInterstitial -= onFinishedLocal;
+			Chartboost.didFailToLoadInterstitial -= onFailedLocal;
 
 			if(endInterstitialCallback == null)
 			{
@@ -141,6 +143,13 @@ public class ChartboostCustomManager : CustomUnitySingletonPersistent<Chartboost
 		
 		
 		Chartboost.didCloseInterstitial += onFinishedLocal;
+
+		onFailedLocal = delegate(CBLocation location, CBImpressionError error) {
+			Chartboost.didFailToLoadInterstitial -= onFailedLocal;
+			Chartboost.didCloseInterstitial -= onFinishedLocal;
+		};
+
+		Chartboost.didFailToLoadInterstitial += onFailedLocal;
 		
 		Chartboost.showInterstitial( CBLocation.Default );
 	}
@@ -154,10 +163,12 @@ public class ChartboostCustomManager : CustomUnitySingletonPersistent<Chartboost
 	public void showMoreGames(Action onFinished)
 	{
 		Action<CBLocation> onFinishedLocal = null;
+		Action<CBLocation, CBImpressionError> onFailedLocal = null;
 		
 		onFinishedLocal = delegate(CBLocation location) {
 			Debug.Log("Chartboost Custom: didCloseMoreApps " + location);
 			Chartboost.didCloseMoreApps -= onFinishedLocal;
+			Chartboost.didFailToLoadMoreApps -= onFailedLocal;
 			
 			if(endMoreGamesCallback == null)
 			{
@@ -171,6 +182,13 @@ public class ChartboostCustomManager : CustomUnitySingletonPersistent<Chartboost
 		
 		
 		Chartboost.didCloseMoreApps += onFinishedLocal;
+
+		onFailedLocal = delegate(CBLocation location, CBImpressionError error) {
+			Chartboost.didFailToLoadMoreApps -= onFailedLocal;
+			Chartboost.didCloseMoreApps -= onFinishedLocal;
+		};
+
+		Chartboost.didFailToLoadMoreApps += onFailedLocal;
 		
 		Chartboost.showMoreApps( CBLocation.Default );
 	}

@@ -57,22 +57,36 @@ public class ChartboostCustomManagerTests : SceneTest
 	public void ClosingAnInterstitialRunsOnFinished()
 	{
 		Engine.Frame(1);
-		bool finished = false;
-		ads.showInterstitial(() => finished = true);
-		Assert.False(finished);
+		string ran = "";
+		ads.showInterstitial(() => ran += "first ");
+		Assert.Equal("", ran);
 		Chartboost.closeImpression();
-		Assert.True(finished);
+		Assert.Equal("first ", ran);
+
+		// Nothing is loaded now, so this one fails and never closes.
+		ads.showInterstitial(() => ran += "failed ");
+		ads.cacheAll();
+		ads.showInterstitial(() => ran += "third ");
+		Chartboost.closeImpression();
+		Assert.Equal("first third ", ran);
 	}
 
 	[Fact]
 	public void ClosingMoreGamesRunsOnFinished()
 	{
 		Engine.Frame(1);
-		bool finished = false;
-		ads.showMoreGames(() => finished = true);
-		Assert.False(finished);
+		string ran = "";
+		ads.showMoreGames(() => ran += "first ");
+		Assert.Equal("", ran);
 		Chartboost.closeImpression();
-		Assert.True(finished);
+		Assert.Equal("first ", ran);
+
+		// Nothing is loaded now, so this one fails and never closes.
+		ads.showMoreGames(() => ran += "failed ");
+		ads.cacheAll();
+		ads.showMoreGames(() => ran += "third ");
+		Chartboost.closeImpression();
+		Assert.Equal("first third ", ran);
 	}
 
 	[Fact]
