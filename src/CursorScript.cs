@@ -25,8 +25,8 @@ public class CursorScript : CustomUnitySingletonPersistent<CursorScript>
 		if ((UICamera.hoveredObject != null))
 		{
 			GameObject realHover = UICamera.hoveredObject.transform.gameObject;
-			bool realHoveringf = realHover.GetComponent<UIButton>() && realHover.GetComponent<UISprite>();
-			setCursor(realHoveringf);
+			bool realHovering = realHover.GetComponent<UIButton>() && realHover.GetComponent<UISprite>();
+			setCursor(realHovering);
 		}
 		else
 		{
