@@ -89,11 +89,9 @@ public class CustomSpriteAnimation : MonoBehaviour
 		{
 			mDelta += RealTime.deltaTime;
 			
-			float rate = delay;
-			
-			if (rate <= mDelta)
+			if (delay <= mDelta)
 			{
-				mDelta = (rate > 0f) ? (mDelta - rate) : 0f;
+				mDelta = (delay > 0f) ? (mDelta - delay) : 0f;
 				
 				
 				mIndex += direction;
