@@ -45,34 +45,34 @@ void Say(string line) { Console.WriteLine("== " + line); }
 void Ads() { Say("ad visible: " + Chartboost.isImpressionVisible() + ", touch input " + ui.uiCamera.enabled + ", music playing " + music.isPlaying); }
 
 Engine.Frame(0.5f);
-Say("job 1: video " + ads.hasVideo() + ", interstitial " + ads.hasInterstitial() + ", more games " + ads.hasMoreGames());
-Say("job 9: cursor " + Cursor.current.name);
+Say("ads cached: video " + ads.hasVideo() + ", interstitial " + ads.hasInterstitial() + ", more games " + ads.hasMoreGames());
+Say("cursor " + Cursor.current.name);
 UICamera.hoveredObject = button;
 Engine.Frame(0.5f);
-Say("job 9: hovering the button, cursor " + Cursor.current.name);
+Say("hovering the button, cursor " + Cursor.current.name);
 button.SendMessage("OnPress");
 UICamera.hoveredObject = null;
 Engine.Frame(0.5f);
-Say("job 9: off the button, cursor " + Cursor.current.name);
-Say("job 6: pressed, shop panel shown " + shop.activeSelf + ", menu panel shown " + menu.activeSelf);
-Say("job 7: wheel after 1.5 s at 10 rpm (90 degrees about Y) " + wheel.transform.rotation);
-Say("job 8: following wheel " + follower.transform.rotation);
+Say("off the button, cursor " + Cursor.current.name);
+Say("pressed, shop panel shown " + shop.activeSelf + ", menu panel shown " + menu.activeSelf);
+Say("wheel after 1.5 s at 10 rpm (90 degrees about Y) " + wheel.transform.rotation);
+Say("following wheel " + follower.transform.rotation);
 
-ads.showVideo(() => Say("job 2: watched to the end, onFinished"), () => Say("job 2: closed, onSkipped"), () => Say("job 2: onFailed"));
+ads.showVideo(() => Say("video: watched to the end, onFinished"), () => Say("video: closed, onSkipped"), () => Say("video: onFailed"));
 Engine.Frame(0.5f);
-Say("job 5: video shown");
+Say("video shown");
 Ads();
 Chartboost.watchVideoToEnd(10);
 Chartboost.closeImpression();
 Engine.Frame(0.5f);
-Say("job 5: video closed, every ad cached again " + (ads.hasVideo() && ads.hasInterstitial() && ads.hasMoreGames()));
+Say("video closed, every ad cached again " + (ads.hasVideo() && ads.hasInterstitial() && ads.hasMoreGames()));
 Ads();
-ads.showVideo(() => Say("job 2: onFinished"), () => Say("job 2: closed early, onSkipped"), () => Say("job 2: onFailed"));
+ads.showVideo(() => Say("video: onFinished"), () => Say("video: closed early, onSkipped"), () => Say("video: onFailed"));
 Chartboost.closeImpression();
-ads.showVideo(() => Say("job 2: onFinished"), () => Say("job 2: onSkipped"), () => Say("job 2: no video loaded, onFailed"));
-ads.showInterstitial(() => Say("job 3: interstitial closed, onFinished"));
+ads.showVideo(() => Say("video: onFinished"), () => Say("video: onSkipped"), () => Say("video: no video loaded, onFailed"));
+ads.showInterstitial(() => Say("interstitial closed, onFinished"));
 Chartboost.closeImpression();
-ads.showMoreGames(() => Say("job 4: more games closed, onFinished"));
+ads.showMoreGames(() => Say("more games closed, onFinished"));
 Chartboost.closeImpression();
 Engine.Frame(0.5f);
 
@@ -81,28 +81,28 @@ animation.playForward();
 for (int i = 0; i < 4; i++)
 {
 	Engine.Frame(0.5f);
-	Say("job 10: forward, frame " + sprite.spriteName);
+	Say("animation: forward, frame " + sprite.spriteName);
 }
 animation.playReverse();
 for (int i = 0; i < 4; i++)
 {
 	Engine.Frame(0.5f);
-	Say("job 10: reverse, frame " + sprite.spriteName);
+	Say("animation: reverse, frame " + sprite.spriteName);
 }
 
-Say("job 11: the scene's own " + (CustomUnitySingleton<UserInterface>.Instance == ui) + " " + (CustomUnitySingletonPersistent<SoundManager>.Instance.music[0] == music)
+Say("singletons: the scene's own " + (CustomUnitySingleton<UserInterface>.Instance == ui) + " " + (CustomUnitySingletonPersistent<SoundManager>.Instance.music[0] == music)
 	+ " " + (CustomUnitySingletonPersistent<CursorScript>.Instance == cursor) + " " + (CustomUnitySingletonPersistent<ChartboostCustomManager>.Instance == ads)
 	+ ", made: " + CustomUnitySingletonPersistent<CustomNotificationManager>.Instance.gameObject.name
 	+ ", shared: " + CustomSimpleSingleton<Settings>.Instance.GetType().Name + " " + CustomSingleton<GameData>.Instance.GetType().Name);
 
 ads.enabled = false;
-Say("job 1: disabled, so caching again logs no didCache line");
+Say("ads disabled, so caching again logs no didCache line");
 ads.cacheAll();
 
 // Where the animation's onComplete is sent.
 class Walker : MonoBehaviour
 {
-	void OnWalkEnd() { Console.WriteLine("== job 10: onComplete at " + GetComponent<UISprite>().spriteName); }
+	void OnWalkEnd() { Console.WriteLine("== animation: onComplete at " + GetComponent<UISprite>().spriteName); }
 }
 
 class Settings : CustomSimpleSingleton<Settings> { }
